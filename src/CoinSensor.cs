@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class CoinSensor : MonoBehaviour {
+	/// <summary>
+	/// Plays the pass-through sound when the trigger touches a collider tagged Obstacle.
+	/// </summary>
+	void OnTriggerEnter(Collider other)
+	{
+		if(other.GetComponent<Collider>().CompareTag("Obstacle"))
+		   {
+			GameManager.instance.PlayEffectSound("PassThrough");
+		}
+	}
+}

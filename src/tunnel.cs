@@ -1,0 +1,65 @@
+using UnityEngine;
+
+/// <summary>
+/// Spins the tunnel about its forward axis at a speed scaled by the play-area speed.
+/// </summary>
+public class tunnel : MonoBehaviour {
+	private float mfSpeed;
+	public Texture[] _TunnelTex;
+	public float _RotationSpeed;
+	public float _StartAngle;
+	public float _RotationAngle;
+	private float mAngle;
+	
+	private float mtime;
+	private int mdir;
+
+	private int mtemp;
+
+	private bool mbEnable = false;
+
+	void OnGUI ()
+	{ 
+	}
+
+	// Use this for initialization
+	void Start () {
+		mAngle = 0;
+		// Random.Range with ints excludes the upper bound, so only cases 0 to 2 can be chosen.
+		mtemp = Random.Range (0, 3);
+		switch (mtemp) {
+		case 0:_StartAngle = 0;mdir = 1;break;
+		case 1:_StartAngle = 90;mdir = -1;break;
+		case 2:_StartAngle = 180;mdir = -1;break;
+		case 3:_StartAngle = 270;mdir = 1;break;
+		}
+
+		transform.eulerAngles = new Vector3 (transform.eulerAngles.x, transform.eulerAngles.y, _StartAngle);
+		mtime = _RotationAngle / _RotationSpeed;
+	}
+
+	// Update is called once per frame
+	void Update () {
+		if (!GameManager.instance.Ispaused()) {
+						// mfSpeed stays zero until ChangeTunnelTex has run, so the tunnel does not
+						// turn before then.
+						transform.Rotate (transform.forward * _RotationSpeed * Time.deltaTime * mfSpeed * mdir);
+				}
+	}
+
+	
+	public void ChangeTunnelTex() {	
+		if(PlayAreaManager.instance != null){
+			mfSpeed = (PlayAreaManager.instance.GetSpeed ()/8);
+		}
+
+		if (GameManager.instance.GameMode == _GameMode.cashplay) {
+			transform.GetComponent<Renderer>().material.mainTexture = _TunnelTex [0];
+		}else if(GameManager.instance.GameMode == _GameMode.normal) {
+			// The int upper bound is exclusive, so the last texture is never chosen in normal
+			// mode.
+			transform.GetComponent<Renderer>().material.mainTexture = _TunnelTex [Random.Range (0, _TunnelTex.Length-1)];
+		}
+	}
+
+}
