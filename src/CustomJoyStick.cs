@@ -124,8 +124,7 @@ public class CustomJoyStick : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Adds the rotated vector to the original rather than replacing it, so the result is v plus
-	/// its rotation about Y, not a pure rotation.
+	/// Returns v rotated about Y by angle radians.
 	/// </summary>
 	public Vector3 RotateY( Vector3 v,   float  angle )
 	{ 			
@@ -133,8 +132,8 @@ public class CustomJoyStick : MonoBehaviour
 		float cos = Mathf.Cos( angle );
 		float tx = v.x;
 		float tz = v.z;
-		v.x += cos * tx + sin * tz;
-		v.z += cos * tz - sin * tx;
+		v.x = cos * tx + sin * tz;
+		v.z = cos * tz - sin * tx;
 		return v;
     } 
 	float mfWidthRatio;

@@ -163,9 +163,9 @@ public class GameManager : MonoBehaviour {
 		PlayAreaManager.instance.onExit ();
 		
 		// Uses less-or-equal, so an equal score is written again.
-		if(DataHandler.GetOverallHighScore() <= _numberofObstaclesPassed)
+		if(DataHandler.GetMaxDistanceCrossed() <= PlayAreaManager.instance.GetDistanceCrossed())
 		{
-			DataHandler.SetOverallHighScore(_numberofObstaclesPassed);
+			DataHandler.SetDistanceCrossed(PlayAreaManager.instance.GetDistanceCrossed());
 		}
 	}
 	

@@ -22,7 +22,7 @@ public class MenuBtnRotation : MonoBehaviour
 		// Rotation speed follows the play-area speed at one eighth of it.
 		mfSpeed	= PlayAreaManager.instance.GetSpeed()/8;
 		mAngle	= 0.0f;
-		mtemp	= Random.Range(0,3);
+		mtemp	= Random.Range(0,4);
 		switch (mtemp)
 		{
 		case 0:

@@ -454,13 +454,13 @@ public class PlayAreaManager : GUIItemsManager {
           {
                Instantiate (_pEasyPatern[mPatternCount]);
           }
-          else if(mPatternCount >= _pEasyPatern.Length)
+          else if(mPatternCount < _pEasyPatern.Length + _pMediumPatern.Length)
           {
-               Instantiate (_pMediumPatern[mPatternCount]);
+               Instantiate (_pMediumPatern[mPatternCount - _pEasyPatern.Length]);
           }
-          else if(mPatternCount >= _pEasyPatern.Length)
+          else if(mPatternCount >= _pEasyPatern.Length + _pMediumPatern.Length)
           {
-               Instantiate (_pHardPatern[mPatternCount]);
+               Instantiate (_pHardPatern[mPatternCount - _pEasyPatern.Length - _pMediumPatern.Length]);
           }
          
           mPatternCount++;
@@ -488,9 +488,7 @@ public class PlayAreaManager : GUIItemsManager {
                   miPatternSeqCount ++;
              }
              
-             // The int upper bound is exclusive, so the last pattern in each array is never
-             // picked.
-             int iRandomPatternNoTemp = UnityEngine.Random.Range(0,miMaxRandomNo);
+             int iRandomPatternNoTemp = UnityEngine.Random.Range(0,miMaxRandomNo + 1);
         
             // Redraws until a different index from the previous one comes up; with one choice this
             // recursion never ends.

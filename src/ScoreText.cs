@@ -46,7 +46,7 @@ public class ScoreText : MonoBehaviour {
 	
 	public void beginAnimationWithCallBack()
 	{
-		MenuBtnAnimations animobj = gameObject.GetComponent<MenuBtnAnimations>();
+		ButtonAnimation animobj = gameObject.GetComponent<ButtonAnimation>();
 		
 		if(animobj != null)
 			animobj.stopAnimation();

@@ -33,7 +33,7 @@ public class Trophy : MonoBehaviour
 
 	public void beginAnimationWithCallBack()
 	{
-		MenuBtnAnimations lMBA=this.gameObject.GetComponent<MenuBtnAnimations>();
+		ButtonAnimation lMBA=this.gameObject.GetComponent<ButtonAnimation>();
 		if(lMBA!=null)
 		{
 			lMBA.stopAnimation();
@@ -132,8 +132,8 @@ public class Trophy : MonoBehaviour
 		}
 
 
-		// None skips tweening and jumps straight to the end position, scale and colour.
-		if(_actionType!=EaseActionType.None)
+		// EaseNone skips tweening and jumps straight to the end position, scale and colour.
+		if(_actionType!=EaseActionType.EaseNone)
 		{
 			mAnimObj = new GameObject();
 			mAnimObj.name="BeginAnimation "+this.gameObject.name;

@@ -25,8 +25,7 @@ public class tunnel : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		mAngle = 0;
-		// Random.Range with ints excludes the upper bound, so only cases 0 to 2 can be chosen.
-		mtemp = Random.Range (0, 3);
+		mtemp = Random.Range (0, 4);
 		switch (mtemp) {
 		case 0:_StartAngle = 0;mdir = 1;break;
 		case 1:_StartAngle = 90;mdir = -1;break;
@@ -56,9 +55,7 @@ public class tunnel : MonoBehaviour {
 		if (GameManager.instance.GameMode == _GameMode.cashplay) {
 			transform.GetComponent<Renderer>().material.mainTexture = _TunnelTex [0];
 		}else if(GameManager.instance.GameMode == _GameMode.normal) {
-			// The int upper bound is exclusive, so the last texture is never chosen in normal
-			// mode.
-			transform.GetComponent<Renderer>().material.mainTexture = _TunnelTex [Random.Range (0, _TunnelTex.Length-1)];
+			transform.GetComponent<Renderer>().material.mainTexture = _TunnelTex [Random.Range (0, _TunnelTex.Length)];
 		}
 	}
 

@@ -1,0 +1,32 @@
+using UnityEngine;
+
+/// <summary>
+/// Runs the inner action over its duration with its progress passed through easeValue (here
+/// unchanged); the curved eases derive from this.
+/// </summary>
+public class CEaseNone : CAction
+{
+	CAction mAction;
+
+	public void actionWithAction(CAction action)
+	{
+		mAction = action;
+		mfDuration = action.mfDuration;
+	}
+
+	public override void startAction()
+	{
+		base.startAction();
+		mAction.startAction();
+	}
+
+	public override void updateAction(float t)
+	{
+		mAction.updateAction(easeValue(t));
+	}
+
+	protected virtual float easeValue(float t)
+	{
+		return t;
+	}
+}

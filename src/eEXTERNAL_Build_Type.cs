@@ -1,0 +1,5 @@
+public enum eEXTERNAL_Build_Type
+{
+	Free,
+	Custom
+}
