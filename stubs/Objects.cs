@@ -40,6 +40,17 @@ namespace UnityEngine
 			return (T)(Object)EngineHost.Clone(original as GameObject, position, rotation);
 		}
 
+		public static T[] FindObjectsOfType<T>() where T : Object
+		{
+			List<T> found = new List<T>();
+			foreach (GameObject go in EngineHost.mObjects)
+				if (go.activeInHierarchy)
+					foreach (Component c in go.mComponents)
+						if (c is T t)
+							found.Add(t);
+			return found.ToArray();
+		}
+
 		internal virtual void OnCloned() { }
 	}
 
