@@ -171,7 +171,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		Transform mParent;
 		readonly List<Transform> mChildren = new List<Transform>();
@@ -201,7 +201,6 @@ namespace UnityEngine
 		public int childCount { get { return mChildren.Count; } }
 		public Transform GetChild(int index) { return mChildren[index]; }
 		public Transform FindChild(string name) { return mChildren.Find(c => c.name == name); }
-		public IEnumerator GetEnumerator() { return mChildren.GetEnumerator(); }
 
 		public Vector3 lossyScale { get { return mParent == null ? localScale : Vector3.Scale(mParent.lossyScale, localScale); } }
 

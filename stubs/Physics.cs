@@ -48,13 +48,11 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider { get; internal set; }
-		public float distance { get; internal set; }
 	}
 
 	public class Collision
 	{
 		public Collider collider { get; internal set; }
-		public GameObject gameObject { get { return collider.gameObject; } }
 	}
 
 	public static class Physics
@@ -89,7 +87,7 @@ namespace UnityEngine
 					&& enter > 0 && enter <= nearest)
 				{
 					nearest = enter;
-					hitInfo = new RaycastHit { collider = c, distance = enter };
+					hitInfo = new RaycastHit { collider = c };
 				}
 			}
 			return hitInfo.collider != null;
