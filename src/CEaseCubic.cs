@@ -5,14 +5,6 @@ using UnityEngine;
 /// </summary>
 public class CEaseCubic : CEaseNone
 {
-	EaseType meEaseType;
-
-	public void actionWithAction(CAction action, EaseType easeType)
-	{
-		actionWithAction(action);
-		meEaseType = easeType;
-	}
-
 	protected override float easeValue(float t)
 	{
 		if (meEaseType == EaseType.EaseIn)

@@ -7,14 +7,6 @@ public class CEaseElastic : CEaseNone
 {
 	const float mfPeriod = 0.3f;
 
-	EaseType meEaseType;
-
-	public void actionWithAction(CAction action, EaseType easeType)
-	{
-		actionWithAction(action);
-		meEaseType = easeType;
-	}
-
 	protected override float easeValue(float t)
 	{
 		if (t <= 0.0f || t >= 1.0f)

@@ -5,14 +5,6 @@ using UnityEngine;
 /// </summary>
 public class CEaseExponential : CEaseNone
 {
-	EaseType meEaseType;
-
-	public void actionWithAction(CAction action, EaseType easeType)
-	{
-		actionWithAction(action);
-		meEaseType = easeType;
-	}
-
 	protected override float easeValue(float t)
 	{
 		if (t <= 0.0f || t >= 1.0f)

@@ -7,11 +7,19 @@ using UnityEngine;
 public class CEaseNone : CAction
 {
 	CAction mAction;
+	protected EaseType meEaseType;
 
 	public void actionWithAction(CAction action)
 	{
 		mAction = action;
 		mfDuration = action.mfDuration;
+	}
+
+	// For the curved eases: the inner action and which end is eased.
+	public void actionWithAction(CAction action, EaseType easeType)
+	{
+		actionWithAction(action);
+		meEaseType = easeType;
 	}
 
 	public override void startAction()
