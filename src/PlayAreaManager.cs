@@ -314,7 +314,7 @@ public class PlayAreaManager : GUIItemsManager {
         }
          
         // This runs even while paused; _MaxSpeedForSoundChange is compared to distance, not speed.
-        if(_MaxSpeedForSoundChange < mfDistance && !mbSoundChanged)
+        if(_MaxSpeedForSoundChange < mfDistance && !mbSoundChanged && !GameManager.instance.GetGameOverStatus ())
         {
             GameManager.instance.PlayFastBGSound ();
            

@@ -392,9 +392,11 @@ public class SceneTests : GameTest
 	public void GameOverSavesTheBestDistanceAndShowsTheScreen()
 	{
 		PlayAreaManager area = Play();
+		area._MaxSpeedForSoundChange = 10;
 		Run(3);
-		Game.PlayFastBGSound();
+		Assert.Equal(Game._aHighSpeed, Game._gBG.GetComponent<AudioSource>().clip);
 		Click(Child(Offer(), "No"));
+		Run(1);
 		Assert.True(GameObject.Find("SingleJoystick(Clone)") == null && GameObject.Find("JoyBase(Clone)") == null);
 		int distance = area.GetDistanceCrossed();
 		Assert.True(distance > 20);
