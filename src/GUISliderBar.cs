@@ -48,9 +48,8 @@ public class GUISliderBar : MonoBehaviour
 		if(!ShowGUI)
 			return;
 		
-		// The fill width is proportional to _hSbarValue/10, so it is full at 10, the default
-		// _MaxValue.
-		Rect	rFillArea = new Rect(mfXPixels+(mfXPixels/5.6f), mfYPixels+(mfHeight/5.9f), (mfWidth/1.29f)*(_hSbarValue/10), (mfHeight/10));
+		// The fill width is proportional to _hSbarValue/_MaxValue, so it is full at _MaxValue.
+		Rect	rFillArea = new Rect(mfXPixels+(mfXPixels/5.6f), mfYPixels+(mfHeight/5.9f), (mfWidth/1.29f)*(_hSbarValue/_MaxValue), (mfHeight/10));
 		
 		//Show as Filled
 		GUI.BeginGroup(rFillArea);
@@ -92,6 +91,7 @@ public class GUISliderBar : MonoBehaviour
 		DataHandler.SetSensitivity(_hSbarValue);
 		if(PlayerControl.instance!=null)
 			PlayerControl.instance.UpdateSensitivity();
+		ShowGUI		= false;
 	}
 
 	

@@ -321,7 +321,7 @@ public class PlayAreaManager : GUIItemsManager {
             mbSoundChanged = true;
         }
          
-         if(Input.GetKeyDown(KeyCode.Space) &&  meState == eGUI_ITEMS_MANAGER_STATE.Settled && !mbOneTime)
+         if(Input.GetKeyDown(KeyCode.Space) &&  meState == eGUI_ITEMS_MANAGER_STATE.Settled && !mbOneTime && !mbCountDownRunning && !GameManager.instance.Ispaused ())
          {
             Instantiate (_pBullet, mBulletRef.position, _pBullet.transform.rotation);
 

@@ -60,7 +60,8 @@ public class Player : MonoBehaviour
       if(dir.sqrMagnitude > 1.0f)
          dir.Normalize();
       
-      // No deltaTime here, so key movement depends on frame rate, unlike the tilt path.
+      dir *= Time.deltaTime;
+
       transform.Translate(dir * speed/10.0f);
       transform.position = new Vector3(Mathf.Clamp(transform.position.x, -2.0f * mfWidthRatio, 2.0f * mfWidthRatio), Mathf.Clamp(transform.position.y, -2.0f * mfHeightRatio, 2.0f * mfHeightRatio), transform.position.z);
    }

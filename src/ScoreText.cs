@@ -76,7 +76,7 @@ public class ScoreText : MonoBehaviour {
 			_EndScale.x		*= mfResMultiplier;
 		}
 		
-		stopAllActions();
+		Destroy(mAnimObj);
 		
 		if(_FadeOut)
 		{
@@ -134,7 +134,7 @@ public class ScoreText : MonoBehaviour {
 	
 	public void beginEntryAnimation()
 	{
-		stopAllActions();
+		Destroy(mAnimObj);
 	
 		GUITexture buttonTexture = GetComponent<GUITexture>();
 		
@@ -301,6 +301,7 @@ public class ScoreText : MonoBehaviour {
 	public void beginAnimationFinished () 
 	{
 		stopAllActions();
+		Destroy(gameObject);
 	}
 	
 	IEnumerator delay()

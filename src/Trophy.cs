@@ -64,8 +64,8 @@ public class Trophy : MonoBehaviour
 			_EndScale.x*=(mfResMultiplier);
 		}
 
-		// Any running animation object is destroyed here, and with it this object too.
-		stopAllActions();
+		// Any running animation object is destroyed here.
+		GameObject.Destroy(mAnimObj);
 		if(_FadeOut)
 		{
 			_StartColor=new Color(0.5f,0.5f,0.5f,1f);
@@ -115,9 +115,8 @@ public class Trophy : MonoBehaviour
 	/// </summary>
 	public void beginEntryAnimation()
 	{
-		// Clears any earlier animation object first; if one existed, this object is destroyed as
-		// well.
-		stopAllActions();
+		// Clears any earlier animation object first.
+		GameObject.Destroy(mAnimObj);
 		GUITexture lGUITexture = this.GetComponent<GUITexture>();
 		if(lGUITexture!=null)
 		{

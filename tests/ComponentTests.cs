@@ -278,6 +278,17 @@ public class ComponentTests : GameTest
 		Run(0.6f);
 		Assert.Equal(0, lMaterial.color.a);
 		Assert.True(lObj == null);
+		// replayed mid-entry: waits its start delay, then enters again
+		GameObject lAgain = Inactive("Score");
+		lAgain.AddComponent<GUIText>();
+		ScoreText lReplay = lAgain.AddComponent<ScoreText>();
+		lReplay._EndPos = new Vector3(0.5f, 0.8f, 0);
+		lAgain.SetActive(true);
+		Run(1f / 30f);
+		lReplay.beginAnimationWithCallBack();
+		Run(2 + 1f / 30f);
+		Assert.True(lAgain != null);
+		Assert.Equal(new Vector3(0.5f, 0.8f, 0), lAgain.transform.position);
 	}
 
 	[Fact]
@@ -301,6 +312,18 @@ public class ComponentTests : GameTest
 				Assert.Equal(new Vector3(2, 3, 1), lObj.transform.localScale);
 			}
 		}
+		// replayed after its entry: waits its start delay, then enters again
+		GameObject lAgain = Inactive("Trophy");
+		lAgain.AddComponent<GUITexture>();
+		Trophy lReplay = lAgain.AddComponent<Trophy>();
+		lReplay._EndPos = new Vector3(0.3f, 0.7f, 0);
+		lAgain.SetActive(true);
+		Run(1 + 1f / 30f);
+		lAgain.transform.position = Vector3.zero;
+		lReplay.beginAnimationWithCallBack();
+		Run(2 + 1f / 30f);
+		Assert.True(lAgain != null);
+		Assert.Equal(new Vector3(0.3f, 0.7f, 0), lAgain.transform.position);
 	}
 
 	[Fact]
@@ -397,6 +420,10 @@ public class ComponentTests : GameTest
 		lSlider.OnExitAnimationCompleted();
 		Assert.Equal(lValue, DataHandler.GetSensitivity());
 		Assert.Equal(0.5f + lValue / 10 * 4.5f, PlayerControl.instance._PlayerMoveSpeed, 0.0001f);
+		// after the exit a drag moves it no more
+		Input.SetMousePosition(new Vector3(400, 768 - 370, 0));
+		Run(1f / 30f);
+		Assert.Equal(lValue, lSlider._hSbarValue);
 	}
 
 	[Fact]

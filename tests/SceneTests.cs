@@ -262,8 +262,14 @@ public class SceneTests : GameTest
 	{
 		Play();
 		Press(KeyCode.Space);
-		Assert.Empty(UnityEngine.Object.FindObjectsOfType<collision>());
 		Run(0.5f);
+		// settled, but the countdown still runs
+		Press(KeyCode.Space);
+		Run(4.5f);
+		Game.PauseGame();
+		Press(KeyCode.Space);
+		Assert.Empty(UnityEngine.Object.FindObjectsOfType<collision>());
+		Game.ResumeGame();
 		Input.SetKey(KeyCode.Space, true);
 		Run(1f / 30f);
 		Transform bullet = UnityEngine.Object.FindObjectsOfType<collision>()[0].transform;
