@@ -37,7 +37,7 @@ public class GameManager : MonoBehaviour {
 	public float _TimeForAskToContinue=5f;
 	
 	private bool mbIsAdsRemoved;
-	private float miStartSpeed;
+	private float mfStartSpeed;
 	private string mScreenToLoad;
 	
 	int mPlayCount=0;
@@ -67,11 +67,11 @@ public class GameManager : MonoBehaviour {
 	{
 		get
 		{
-			return miStartSpeed;
+			return mfStartSpeed;
 		}
 		set
 		{
-			miStartSpeed=value;
+			mfStartSpeed=value;
 		}
 	}
 	

@@ -14,7 +14,7 @@ public class MenuBtnRotation : MonoBehaviour
 	float				mAngle;
 	float				mtime;
 	int					mdir;
-	int					mtemp;
+	int					miStartQuarter;
 	bool				mbEnable;
 
 	void Start()
@@ -22,8 +22,8 @@ public class MenuBtnRotation : MonoBehaviour
 		// Rotation speed follows the play-area speed at one eighth of it.
 		mfSpeed	= PlayAreaManager.instance.GetSpeed()/8;
 		mAngle	= 0.0f;
-		mtemp	= Random.Range(0,4);
-		switch (mtemp)
+		miStartQuarter	= Random.Range(0,4);
+		switch (miStartQuarter)
 		{
 		case 0:
 			_StartAngle	= 0;

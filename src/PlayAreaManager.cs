@@ -194,13 +194,13 @@ public class PlayAreaManager : GUIItemsManager {
         mbOneTime = true;
         
         // Cash play ignores the configured start speed and always starts 2 above base.
-        float miComp = GameManager.instance._StartSpeed;
+        float fStartSpeedOffset = GameManager.instance._StartSpeed;
         
         if(GameManager.instance.GameMode == _GameMode.cashplay)
         {
-            miComp = 2.0f;
+            fStartSpeedOffset = 2.0f;
         }
-        mfSpeed =  _fBaseMinSpeed + miComp;
+        mfSpeed =  _fBaseMinSpeed + fStartSpeedOffset;
          
          // Max speed is start plus 10, capped at base plus 20.
          mfMaxSpeed = mfSpeed + 10.0f;

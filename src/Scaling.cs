@@ -10,7 +10,7 @@ public class Scaling : MonoBehaviour
 	
 	Vector3 mPresentScale;
 	GameObject mAnimationsObj;
-	bool flag=false;
+	bool mbActionsStopped=false;
 	void Start()
 	{
 		mPresentScale = transform.localScale;
@@ -23,9 +23,9 @@ public class Scaling : MonoBehaviour
         // This needs a PlayAreaManager on the parent. The flag makes StopActions run only once.
         if (!transform.parent.GetComponent<PlayAreaManager>().GetPauseStaus())
         {
-            if (!flag)
+            if (!mbActionsStopped)
             {
-                flag = true;
+                mbActionsStopped = true;
                 StopActions();
                
             }

@@ -5,7 +5,7 @@ public class SecodarySensor : MonoBehaviour {
 	RaycastHit mhit;
 	GameManager mGameManager;
 	Vector3 RayPos;
-	int mfDist;
+	int miDist;
 
 	void Start () 
 	{
@@ -31,11 +31,11 @@ public class SecodarySensor : MonoBehaviour {
 					switch(GameManager.instance.GameMode)
 					{
 					case _GameMode.cashplay:
-						mfDist=PlayAreaManager. instance.GetDistanceCrossed();
+						miDist=PlayAreaManager. instance.GetDistanceCrossed();
 						GameManager.instance.GameOver();
 						break;
 					case _GameMode.normal:
-						mfDist=PlayAreaManager. instance.GetDistanceCrossed();
+						miDist=PlayAreaManager. instance.GetDistanceCrossed();
 						GameManager.instance.OnAskForContinue();
 						break;
 					}

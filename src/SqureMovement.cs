@@ -9,7 +9,7 @@ public class SqureMovement : MonoBehaviour
     GameObject mAnimationsObj;
     public Vector2 _PosOffset;
     Vector3 mPresentPos;
-    bool flag = false;
+    bool mbActionsStopped = false;
     /// <summary>
     /// _Speed is the duration of each leg, so a larger value means slower movement.
     /// </summary>
@@ -27,9 +27,9 @@ public class SqureMovement : MonoBehaviour
         // call.
         if (!transform.parent.GetComponent<PlayAreaManager>().GetPauseStaus())
         {
-            if (!flag)
+            if (!mbActionsStopped)
             {
-                flag = true;
+                mbActionsStopped = true;
                 StopActions();
 
             }

@@ -14,7 +14,7 @@ public class tunnel : MonoBehaviour {
 	private float mtime;
 	private int mdir;
 
-	private int mtemp;
+	private int miStartQuarter;
 
 	private bool mbEnable = false;
 
@@ -25,8 +25,8 @@ public class tunnel : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		mAngle = 0;
-		mtemp = Random.Range (0, 4);
-		switch (mtemp) {
+		miStartQuarter = Random.Range (0, 4);
+		switch (miStartQuarter) {
 		case 0:_StartAngle = 0;mdir = 1;break;
 		case 1:_StartAngle = 90;mdir = -1;break;
 		case 2:_StartAngle = 180;mdir = -1;break;
