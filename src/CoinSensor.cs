@@ -6,7 +6,7 @@ public class CoinSensor : MonoBehaviour {
 	/// </summary>
 	void OnTriggerEnter(Collider other)
 	{
-		if(other.GetComponent<Collider>().CompareTag("Obstacle"))
+		if(other.CompareTag("Obstacle"))
 		   {
 			GameManager.instance.PlayEffectSound("PassThrough");
 		}

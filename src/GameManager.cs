@@ -188,8 +188,6 @@ public class GameManager : MonoBehaviour {
 		case _GameMode.cashplay:
 			PlayBtnSound("GlassBreak");
 			
-			int lTemp=PlayAreaManager. instance.GetDistanceCrossed();
-			
 			GameObject[] pGameobject = GameObject.FindGameObjectsWithTag("Pattern");
 			
 			foreach (GameObject go in pGameobject)

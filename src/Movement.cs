@@ -24,7 +24,7 @@ public class Movement : MonoBehaviour
     }
      
     void OnTriggerEnter(Collider other) {
-        if (other.GetComponent<Collider>().CompareTag ("TunnelEnd")) 
+        if (other.CompareTag ("TunnelEnd")) 
         {
              // Destroy takes effect at frame end, so the following call still runs.
              Destroy(gameObject);

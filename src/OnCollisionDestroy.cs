@@ -7,7 +7,7 @@ public class OnCollisionDestroy : MonoBehaviour
 {
     void OnTriggerEnter(Collider other) 
     {
-        if(!GameManager.instance.GetGameOverStatus () && !GameManager.instance.Ispaused () && other.GetComponent<Collider>().CompareTag ("TunnelEnd"))
+        if(!GameManager.instance.GetGameOverStatus () && !GameManager.instance.Ispaused () && other.CompareTag ("TunnelEnd"))
         {
              Destroy(gameObject);
         }

@@ -682,22 +682,22 @@ public class PlayAreaManager : GUIItemsManager {
         mAnimationsObj = new GameObject ();
          
         // Uses the scale saved in OnEntryAnimationCompleted; if that never ran, the scale is zero.
-        CScaleTo csTo1 = (CScaleTo) mAnimationsObj.AddComponent<CScaleTo>();
+        CScaleTo csTo1 = mAnimationsObj.AddComponent<CScaleTo>();
         csTo1.actionWith (_FireBtn, new Vector2 (mFireBtnScale.x + 0.1f,  mFireBtnScale.y + 0.125f), 0.3f);
          
-        CScaleTo csTo2 = (CScaleTo) mAnimationsObj.AddComponent<CScaleTo>();
+        CScaleTo csTo2 = mAnimationsObj.AddComponent<CScaleTo>();
         csTo2.actionWith (_FireBtn, new Vector2 (mFireBtnScale.x,  mFireBtnScale.y), 0.2f);
          
-        CCallFuncWithObj cCallfunc =  (CCallFuncWithObj) mAnimationsObj.AddComponent <CCallFuncWithObj>();
+        CCallFuncWithObj cCallfunc = mAnimationsObj.AddComponent <CCallFuncWithObj>();
         cCallfunc.actionWithCallBack (new CCallFuncWithObj.CallBack (StopActions), mAnimationsObj);
          
-        CSequence cSeq1 = (CSequence) mAnimationsObj.AddComponent <CSequence>();
+        CSequence cSeq1 = mAnimationsObj.AddComponent <CSequence>();
         cSeq1.actionWithActions 	(new CAction[] { csTo1, csTo2 });
          
-        CRepeat cRepeat = (CRepeat)mAnimationsObj.AddComponent <CRepeat>();
+        CRepeat cRepeat = mAnimationsObj.AddComponent <CRepeat>();
         cRepeat.actionWithAction 	(cSeq1, 3);
          
-        CSequence cSeq = (CSequence)mAnimationsObj.AddComponent <CSequence>();
+        CSequence cSeq = mAnimationsObj.AddComponent <CSequence>();
         cSeq.actionWithActions 	(new CAction[] { cRepeat, cCallfunc });
          
         cSeq.runAction ();

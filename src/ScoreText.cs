@@ -158,7 +158,7 @@ public class ScoreText : MonoBehaviour {
 			mAnimObj.name 				= "BeginAnimation " + gameObject.name;		
 			
 			var moveTo 					= mAnimObj.AddComponent<CMoveTo>();
-			moveTo.actionWith			(gameObject, (Vector2)_EndPos, _duration);
+			moveTo.actionWith			(gameObject, _EndPos, _duration);
 			
 			CAction moveAnimation;
 			
@@ -309,7 +309,7 @@ public class ScoreText : MonoBehaviour {
 		yield return new WaitForSeconds(2.0f);
 			
 		CMoveTo move					= mAnimObj.AddComponent<CMoveTo>();
-		move.actionWith					(gameObject, (Vector2)new Vector3(1.20f, 0.9f, 2.0f), _duration);
+		move.actionWith					(gameObject, new Vector3(1.20f, 0.9f, 2.0f), _duration);
 			
 		CCallFunc ccall					= mAnimObj.AddComponent<CCallFunc>();
 		ccall.actionWithCallBack 		( new CCallFunc.CallBack(stopAllActions));

@@ -51,11 +51,11 @@ public class Sensor : MonoBehaviour {
 		// Unlike the raycast path, the trigger path also skips hits while the game is over or
 		// paused.
 		if (!isCollided && !GameManager.instance.GetGameOverStatus() && !GameManager.instance.Ispaused()) {
-			if (other.GetComponent<Collider> ().CompareTag ("Obstacle") || other.GetComponent<Collider> ().CompareTag ("Glass")) {
+			if (other.CompareTag ("Obstacle") || other.CompareTag ("Glass")) {
 				mGameManager.PlayBtnSound ("GlassBreak");	
 				InstantiateBrokenGlass ();
-				other.GetComponent<Collider> ().gameObject.GetComponent<Renderer> ().enabled = false;
-				Destroy (other.GetComponent<Collider> ().gameObject);
+				other.gameObject.GetComponent<Renderer> ().enabled = false;
+				Destroy (other.gameObject);
 				GameOver ();
 			}
 		}
